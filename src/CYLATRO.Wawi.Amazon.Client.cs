@@ -165,10 +165,10 @@ namespace CYLATRO.Wawi.Amazon.Client.Model
 				hashCode = hashCode * 59 + BusinessPrice.GetHashCode();
 				if (QuantityPrice != null)
 				{
-					// This hashes the list reference, not its items, while Equals compares the
-					// items with SequenceEqual. Two instances that compare equal can therefore
-					// give different hash codes.
-					hashCode = hashCode * 59 + QuantityPrice.GetHashCode();
+					foreach (var quantityPrice in QuantityPrice)
+					{
+						hashCode = hashCode * 59 + quantityPrice.GetHashCode();
+					}
 				}
 				hashCode = hashCode * 59 + DeleteBusinessPrice.GetHashCode();
 				return hashCode;

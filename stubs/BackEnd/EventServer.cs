@@ -45,15 +45,16 @@ namespace BackEnd
 
         private void Listen()
         {
-            while (_listener.IsListening)
+            while (true)
             {
                 HttpListenerContext context;
                 try
                 {
                     context = _listener.GetContext();
                 }
-                catch (Exception) when (!_listener.IsListening)
+                catch (Exception)
                 {
+                    // The listener was closed.
                     return;
                 }
                 lock (_events)
