@@ -74,12 +74,14 @@ namespace CYLATRO.Wawi.Amazon.Client.Tests
             Assert.Null(failure.Message);
         }
 
-        [Fact]
-        public void ContentThatIsNotJsonBecomesTheMessage()
+        [Theory]
+        [InlineData("<html>Bad Gateway</html>")]
+        [InlineData("{\"request_id\":\"abc\"}")]
+        public void UnreadableContentBecomesTheMessage(string content)
         {
-            var failure = new RequestFailedExceptionDeprecated(new ApiException("Bad Gateway", "<html>Bad Gateway</html>"));
+            var failure = new RequestFailedExceptionDeprecated(new ApiException("Bad Gateway", content));
 
-            Assert.Equal("<html>Bad Gateway</html>", failure.Message);
+            Assert.Equal(content, failure.Message);
             Assert.Null(failure.RequestId);
         }
     }
